@@ -43,7 +43,7 @@ namespace Infragistics.WebUI.UltraWebGrid.ExcelExport
 
         //  Methods
 
-        private void InitCollapsableRow( Infragistics.Excel.WorksheetRow wsRow, int hierarchyLevel)
+        internal static void InitCollapsableRow( Infragistics.Excel.WorksheetRow wsRow, int hierarchyLevel)
         {
             // Initialize Height and Appearance.
             wsRow.Height = 280;
