@@ -31,7 +31,7 @@ namespace Infragistics.WebUI.UltraWebGrid.ExcelExport
             // The name must match the embedded .resources file name, including namespace, or every
             // lookup fails.
             string resourceFileName = "Infragistics.WebUI.UltraWebGrid.ExcelExport.Strings";
-            resources = new System.Resources.ResourceManager(resourceFileName, base.GetType().Assembly);
+            resources = new System.Resources.ResourceManager(resourceFileName, GetType().Assembly);
         }
 
         #endregion
@@ -45,20 +45,14 @@ namespace Infragistics.WebUI.UltraWebGrid.ExcelExport
         {
             if (loader == null)
             {
-                System.Type cls = typeof(SR);
                 // The lock is taken on the type object, so any other code locking typeof(SR)
                 // shares this lock.
-                System.Threading.Monitor.Enter(cls);
-                try
+                lock (typeof(SR))
                 {
                     if (loader == null)
                     {
                         loader = new SR();
                     }
-                }
-                finally
-                {
-                    System.Threading.Monitor.Exit(cls);
                 }
             }
 
